@@ -23,12 +23,12 @@ namespace OPOSSet
 
         public static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
         {
-            MessageBox.Show(e.ToString());
+            MessageBox.Show(e.Exception.ToString());
         }
 
         public static void AppDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
-            MessageBox.Show(e.ToString());
+            MessageBox.Show(e.ExceptionObject.ToString());
         }
 
         /// <summary>
@@ -41,6 +41,8 @@ namespace OPOSSet
             Application.EnableVisualStyles();
             // Must run before any window is created, or it throws InvalidOperationException.
             Application.SetCompatibleTextRenderingDefault(false);
+            Application.ThreadException += Application_ThreadException;
+            AppDomain.CurrentDomain.UnhandledException += AppDomain_UnhandledException;
             Application.Run(new FrmMain());
         }
     }
