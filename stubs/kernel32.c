@@ -54,7 +54,7 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
     return strlen(buffer);
 }
 
-long WritePrivateProfileString(const char *section, const char *key, const char *value, const char *path)
+int WritePrivateProfileString(const char *section, const char *key, const char *value, const char *path)
 {
     char name[4096], *text = Load(path, name), *start = Section(text, section), *line;
     int done = 0;

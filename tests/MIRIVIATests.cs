@@ -13,7 +13,8 @@ public class MIRIVIATests
         Ini.SaveInfo("A", "Empty", "", IniPath);
         Ini.SaveInfo("B", "Key", "2", IniPath);
         Ini.SaveInfo("B", "Missing", "x", IniPath);
-        Ini.SaveInfo("A", "Key", "1", IniPath);
+        Assert.True(Ini.SaveInfo("A", "Key", "1", IniPath));
+        Assert.False(Ini.SaveInfo("A", "Key", "1", IniPath + "/x"));
         Ini.SaveInfo("a", "KEY", "3", IniPath);
         Assert.Equal("3", Ini.LoadInfo("A", "Key", "d", IniPath));
         Assert.Equal("2", Ini.LoadInfo("B", "Key", "d", IniPath));

@@ -9,7 +9,7 @@ namespace MIRIVIA
     {
         
          [DllImport("kernel32", CharSet = CharSet.Ansi)]
-        private static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
+        private static extern int WritePrivateProfileString(string section, string key, string val, string filePath);
 
         [DllImport("kernel32", CharSet = CharSet.Ansi)]
         private static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
@@ -50,8 +50,7 @@ namespace MIRIVIA
            
             try
             {
-                WritePrivateProfileString(Section, Key, Val, Path);
-                return true;
+                return WritePrivateProfileString(Section, Key, Val, Path) != 0;
 
             }
              catch
