@@ -8,5 +8,5 @@ test: stubs/libkernel32.so
 	xvfb-run -a dotnet test tests
 
 run: stubs/libkernel32.so
-	dotnet build 002_OPOSSet
-	mono 002_OPOSSet/bin/Debug/net48/OPOSSet.exe
+	dotnet build OPOSSet
+	mono OPOSSet/bin/Debug/net48/OPOSSet.exe
