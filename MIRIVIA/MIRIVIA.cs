@@ -29,7 +29,7 @@ namespace MIRIVIA
                 // Both the capacity and the size passed in are 1024 characters, so longer values
                 // come back cut short.
                 StringBuilder SB = new StringBuilder(1 << 10);
-				int res =  GetPrivateProfileString(Section, Key, "", SB, (int)(1 << 10), Path);
+				int res =  GetPrivateProfileString(Section, Key, "", SB, 1 << 10, Path);
 				
 				// A zero count means nothing was copied, so the given default is used, and an
 				// empty stored value also falls back to it.
